@@ -53,6 +53,7 @@ namespace Melretro.WebHelp
             {
                 System.Collections.IDictionary dict = new System.Collections.Hashtable();
                 dict["portName"] = WebHelpLauncher.GetApplicationIdentifier(settings);    // service name must be unique
+                dict["name"] = WebHelpLauncher.GetApplicationIdentifier(settings);        // Main_FormClosed finds the channel by it
                 dict["exclusiveAddressUse"] = false;
 
                 IpcChannel channel = new IpcChannel(dict, null, null);
