@@ -247,7 +247,7 @@ namespace Melretro.WebHelp
         {
             // fall back to the CHM file displaying the current topic
 
-            string chmFile = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), this.settings.ChmFile);
+            string chmFile = Program.GetPathTo(this.settings.ChmFile);
             Help.ShowHelp(this, chmFile, HelpNavigator.Topic, this.topic);
         }
 
